@@ -1,4 +1,6 @@
+using System;
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Identity.Native.Interfaces;
 using Identity.Native.Model;
@@ -111,5 +113,53 @@ internal class Module1
     {
         // The services pointer is never read; only the level is applied.
         ApplyLoggingLevel(level);
+    }
+
+    internal static bool aue(_SYSTEMTIME st)
+    {
+        // True only at the Unix epoch, 1970-01-01 00:00:00.000; the day of the week is not compared.
+        return st.wYear == 1970 && st.wMonth == 1 && st.wDay == 1 && st.wHour == 0
+            && st.wMinute == 0 && st.wSecond == 0 && st.wMilliseconds == 0;
+    }
+
+    internal static DateTime auf(_SYSTEMTIME st)
+    {
+        return new DateTime(st.wYear, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond, st.wMilliseconds);
+    }
+
+    internal static unsafe void* GetNativeHwnd(NativeHwndFunctionRunner* runner)
+    {
+        return ((delegate* unmanaged[Cdecl]<void*>)runner->Buffer.Function)();
+    }
+
+    internal static unsafe void azg(std.NativeBufferBase* buffer)
+    {
+        // Releases the function that the buffer holds; the runner's memory is freed by delete.
+        buffer->Function = IntPtr.Zero;
+    }
+
+    internal static unsafe void delete(void* memory, ulong size)
+    {
+        // The host allocates runners with Marshal.AllocHGlobal.
+        Marshal.FreeHGlobal((IntPtr)memory);
+    }
+}
+
+/// <summary>
+/// Native object (64 bytes) through which the host hands in the function that returns its window
+/// handle; it begins with the buffer that holds that function.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+internal struct NativeHwndFunctionRunner
+{
+    internal std.NativeBufferBase Buffer;
+}
+
+namespace std
+{
+    internal struct NativeBufferBase
+    {
+        // The host's function: native, cdecl, no arguments, returns the window handle.
+        internal IntPtr Function;
     }
 }

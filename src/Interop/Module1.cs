@@ -79,6 +79,8 @@ namespace Util {
     /// </summary>
     internal sealed class NativeToManagedHwndFunctionConverter : IDisposable {
         unsafe NativeHwndFunctionRunner* _functionRunner;
+        public unsafe NativeToManagedHwndFunctionConverter(NativeHwndFunctionRunner* functionRunner) {
+            _functionRunner = functionRunner; }
         unsafe void ReleaseFunctionRunner() {
             // The field is read into a local and cleared after the release. A second call then
             // finds null and frees nothing twice.

@@ -2,9 +2,7 @@ using System.Windows;
 using System.Windows.Media;
 
 using Identity.Native.Interfaces;
-using Identity.Native.Logging;
 using Identity.Native.Services;
-using Identity.Product.Configuration;
 using Identity.Product.UI;
 using Identity.Product.UI.Interfaces;
 
