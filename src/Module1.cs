@@ -115,14 +115,14 @@ internal class Module1
         ApplyLoggingLevel(level);
     }
 
-    internal static bool aue(_SYSTEMTIME st)
+    internal static bool IsEpoch(_SYSTEMTIME st)
     {
         // True only at the Unix epoch, 1970-01-01 00:00:00.000; the day of the week is not compared.
         return st.wYear == 1970 && st.wMonth == 1 && st.wDay == 1 && st.wHour == 0
             && st.wMinute == 0 && st.wSecond == 0 && st.wMilliseconds == 0;
     }
 
-    internal static DateTime auf(_SYSTEMTIME st)
+    internal static DateTime ToManagedDateTime(_SYSTEMTIME st)
     {
         return new DateTime(st.wYear, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond, st.wMilliseconds);
     }
@@ -132,7 +132,7 @@ internal class Module1
         return ((delegate* unmanaged[Cdecl]<void*>)runner->Buffer.Function)();
     }
 
-    internal static unsafe void azg(std.NativeBufferBase* buffer)
+    internal static unsafe void ReleaseFunction(std.NativeBufferBase* buffer)
     {
         // Releases the function that the buffer holds; the runner's memory is freed by delete.
         buffer->Function = IntPtr.Zero;

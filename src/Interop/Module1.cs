@@ -61,9 +61,9 @@ namespace Util {
     public sealed class MarshalWrapper {
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         public static bool IsEpoch(_SYSTEMTIME st) {
-            return Module1.aue(st); }
+            return Module1.IsEpoch(st); }
         public static DateTime ToManagedDateTime(_SYSTEMTIME st) {
-            return Module1.auf(st); }
+            return Module1.ToManagedDateTime(st); }
         /// <summary>
         /// The constructor is private, so the static members are the only way to use this class.
         /// </summary>
@@ -86,7 +86,7 @@ namespace Util {
             // finds null and frees nothing twice.
             var _detail_ = _functionRunner;
             if (_detail_ != null) {
-                Module1.azg((std.NativeBufferBase*)_detail_);
+                Module1.ReleaseFunction((std.NativeBufferBase*)_detail_);
                 Module1.delete(_detail_, 64ul); }
             _functionRunner = null;
             // Keeps this object reachable until the native release has returned, so it cannot be
