@@ -36,7 +36,7 @@ namespace Interop {
         } } }
 namespace Interop {
     internal class ServerAccessInterop : Identity.Product.Services.Interfaces.IServerAccess {
-        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+        [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool Available() {
             return true; }
         public virtual System.Threading.Tasks.Task<Identity.Product.Services.Model.Token> GetTokenAsync(Identity.Product.Services.Model.UserProfile profile) {
@@ -47,7 +47,7 @@ namespace Interop {
             return null; }
         public virtual System.Threading.Tasks.Task<Identity.Product.Services.Model.Survey> GetSurveyAsync(Identity.Product.Services.Model.ProductData product, Identity.Product.Services.Model.UserProfile profile) {
             return null; }
-        public virtual System.Threading.Tasks.Task<bool> SendSurveyAsync(Identity.Product.Services.Model.ProductData product, Identity.Product.Services.Model.UserProfile profile, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool optUserIntoEmailMarketing) {
+        public virtual System.Threading.Tasks.Task<bool> SendSurveyAsync(Identity.Product.Services.Model.ProductData product, Identity.Product.Services.Model.UserProfile profile, [MarshalAs(UnmanagedType.U1)] bool optUserIntoEmailMarketing) {
             return null; }
         public virtual void GetAccessToken(Identity.Product.Services.Model.UserProfile profile) {
             
@@ -59,7 +59,7 @@ namespace Identity {
 namespace Native {
 namespace Util {
     public sealed class MarshalWrapper {
-        [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+        [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsEpoch(_SYSTEMTIME st) {
             return Module1.IsEpoch(st); }
         public static DateTime ToManagedDateTime(_SYSTEMTIME st) {
@@ -84,10 +84,10 @@ namespace Util {
         unsafe void ReleaseFunctionRunner() {
             // The field is read into a local and cleared after the release. A second call then
             // finds null and frees nothing twice.
-            var _detail_ = _functionRunner;
-            if (_detail_ != null) {
-                Module1.ReleaseFunction((std.NativeBufferBase*)_detail_);
-                Module1.delete(_detail_, 64ul); }
+            var functionRunner = _functionRunner;
+            if (functionRunner != null) {
+                Module1.ReleaseFunction((std.NativeBufferBase*)functionRunner);
+                Module1.delete(functionRunner, 64ul); }
             _functionRunner = null;
             // Keeps this object reachable until the native release has returned, so it cannot be
             // collected while only the raw pointer is in use.
@@ -96,18 +96,17 @@ namespace Util {
         /// The returned delegate captures this instance. Invoke it only before Dispose, because
         /// Dispose clears the runner pointer that it reads.
         /// </summary>
-        public global::System.Func<global::System.IntPtr> ConvertToDelegate() {
-            return new global::System.Func<global::System.IntPtr>(ToManagedType); }
-        unsafe global::System.IntPtr ToManagedType() {
-            var _detail_ = new global::System.IntPtr(Module1.GetNativeHwnd(_functionRunner));
-            var _save_ = _detail_;
+        public Func<IntPtr> ConvertToDelegate() {
+            return ToManagedType; }
+        unsafe IntPtr ToManagedType() {
+            var hwnd = new IntPtr(Module1.GetNativeHwnd(_functionRunner));
             // Keeps this object reachable until the native call returns and the handle has been
             // copied.
             GC.KeepAlive(this);
-            return _save_; }
-        protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+            return hwnd; }
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
             // Only the disposing path frees the runner. Passing false releases nothing.
-            if (A_0) {
+            if (disposing) {
                 ReleaseFunctionRunner(); } }
         public void Dispose() {
             this.Dispose(true);
